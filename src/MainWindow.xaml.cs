@@ -23,11 +23,11 @@ namespace WPFDepth
         {
             // init of the Kinect and camera views
             sensor = KinectSensor.KinectSensors[0];
-            // Each click enables the stream and adds another DepthFrameReady handler, so repeated
-            // clicks deliver each frame more than once.
             sensor.DepthStream.Enable(DepthImageFormat.Resolution320x240Fps30);
 
             // add an eventhandler to the depthframeready event in order to receive frames
+            // (removing the one an earlier click added, so that each frame is handled once)
+            sensor.DepthFrameReady -= DepthFrameReady;
             sensor.DepthFrameReady +=new EventHandler<DepthImageFrameReadyEventArgs>(DepthFrameReady);
             sensor.Start();
         }
