@@ -41,6 +41,7 @@ namespace WPFDepth
             if (imageFrame != null)
             {
                 image1.Source = DepthToBitmapSource(imageFrame);
+                imageFrame.Dispose();
             }
         }
 

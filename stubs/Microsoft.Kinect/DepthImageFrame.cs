@@ -22,7 +22,7 @@ namespace Microsoft.Kinect
         }
     }
 
-    public class DepthImageFrame
+    public class DepthImageFrame : IDisposable
     {
         public const int PlayerIndexBitmaskWidth = 3;
 
@@ -56,6 +56,11 @@ namespace Microsoft.Kinect
         public void CopyPixelDataTo(short[] pixelData)
         {
             Array.Copy(this.pixelData, pixelData, this.pixelData.Length);
+        }
+
+        // The pixel data here is managed memory: there is no device buffer to hand back.
+        public void Dispose()
+        {
         }
     }
 }
