@@ -62,9 +62,7 @@ namespace WPFDepth
             // Gray16 reads each 16-bit sample as brightness, so the raw depth value (with
             // player-index bits in the low bits) shows directly as gray; nearer surfaces look
             // darker. Stride is Width * BytesPerPixel, e.g. 320 * 2 = 640 bytes per row.
-            BitmapSource bmap = BitmapSource.Create(imageFrame.Width, imageFrame.Height, 96, 96, PixelFormats.Gray16, null, rawDepthData, imageFrame.Width * imageFrame.BytesPerPixel);
-
-            return bmap;
+            return BitmapSource.Create(imageFrame.Width, imageFrame.Height, 96, 96, PixelFormats.Gray16, null, rawDepthData, imageFrame.Width * imageFrame.BytesPerPixel);
 
         }
     }
